@@ -516,15 +516,6 @@ public class tabla : MonoBehaviour
         
         PiesaSelectata=null;
 
-        // pozitiisah is cleared before pozitieSah, which only sets squares and never clears them.
-        for(int i=0;i<8;i++)
-        {
-            for(int j=0;j<8;j++)
-            {
-                pozitiisah[i,j]=false;
-            }
-        }
-
         pozitieSah();
 
         
@@ -652,9 +643,10 @@ public class tabla : MonoBehaviour
     {
         int i,j,k,l;
 
-        // P is reset every call, so P != null after a call means the mover is in check in the
-        // current board.
+        // P and pozitiisah are reset every call, so each call judges the current board alone: P !=
+        // null after a call means the mover is in check in it.
         P=null;
+        pozitiisah=new bool[8,8];
         bool gg=false;
 
         for(i=0;i<8;i++)

@@ -152,3 +152,13 @@ public class RemizaTests : Joc
         Assert.Equal("scene 4", Muta("0 6 0 7"));
     }
 }
+
+public class SahTests : Joc
+{
+    [Fact]
+    public void APinnedPieceMovesOnlyAlongThePin()
+    {
+        Meci("3 1 3 3; 2 6 2 4; 3 3 2 4; 7 6 7 5; 2 4 2 5; 3 6 2 5; 4 0 3 1; 4 7 3 6");
+        Assert.Equal("3,2 3,3 3,4 3,5 3,6", Miscari(3, 1));
+    }
+}
