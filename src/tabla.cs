@@ -518,7 +518,12 @@ public class tabla : MonoBehaviour
 
         pozitieSah();
 
-        
+        // In check with no move that ends it: the side to move is mated.
+        if(P!=null && estesahmat()==false)
+        {
+            EndGame();
+            return;
+        }
 
         TablaHighlight.Instance.AscundeHighlights();
 
@@ -1099,7 +1104,9 @@ public class tabla : MonoBehaviour
         
         bool[,] r=new bool[8,8];
 
-        
+        // The king's trials below rerun pozitieSah, which changes P: the checker is kept here and
+        // put back at the end.
+        piese sahul=P;
         P.MutarePosibila();
         int x=(int)p.transform.position.x-(int)0.5f;
         int y=(int)p.transform.position.z-(int)0.5f;
@@ -1638,7 +1645,7 @@ public class tabla : MonoBehaviour
                         // The king or piece goes back to its own square, undoing the null set
                         // before the branch.
                         piesele[x,y]=p;
-                        
+                        P=sahul;
     }
 
 

@@ -161,4 +161,23 @@ public class SahTests : Joc
         Meci("3 1 3 3; 2 6 2 4; 3 3 2 4; 7 6 7 5; 2 4 2 5; 3 6 2 5; 4 0 3 1; 4 7 3 6");
         Assert.Equal("3,2 3,3 3,4 3,5 3,6", Miscari(3, 1));
     }
+
+    [Fact]
+    public void CheckmateLoadsTheOtherSidesWin()
+    {
+        Assert.Equal("scene 3", Meci("2 1 2 2; 3 6 3 4; 1 1 1 3; 4 7 0 3"));
+        Exemplu.Porneste();
+        Assert.Equal("scene 2", Meci("3 1 3 3; 3 6 3 4; 2 0 5 3; 6 7 5 5; 4 0 0 4; 1 7 2 5; 0 4 2 6"));
+    }
+
+    [Fact]
+    public void InCheckOnlyMovesThatEndItAreAllowed()
+    {
+        Meci("3 1 3 3; 4 6 4 4; 3 3 4 4; 4 7 4 4; 6 0 5 2; 4 4 3 4");
+        Assert.Equal("3,1", Miscari(2, 0));
+        Muta("2 0 3 1; 3 4 3 1");
+        Assert.Equal("scene 1", Linie(Exemplu.Stare(), "scene"));
+        Assert.Equal("3,1", Miscari(3, 0));
+        Assert.Equal("1 P P P K P P P P", Linie(Muta("3 0 3 1"), "1 "));
+    }
 }
