@@ -113,6 +113,7 @@ public static class Exemplu
     {
         GameObject camera = new GameObject();
         camera.AddComponent<Camera>();
+        camera.AddComponent<MiscareCamera>();
         camera.transform.position = new Vector3(4, 10.5f, -9.5f);
         camera.transform.rotation = Quaternion.Euler(40, 0, 0);
 

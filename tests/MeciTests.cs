@@ -55,6 +55,25 @@ public class ScenaTests : Joc
         Meci();
         Assert.EndsWith("TIMER1 09:05  TIMER2 20:00", Comenzi("wait 655"));
     }
+
+    [Fact]
+    public void OnlyTheClockOfTheSideToMoveCounts()
+    {
+        Meci("4 1 4 3");
+        Assert.EndsWith("TIMER1 19:59  TIMER2 19:30", Comenzi("wait 30"));
+        Muta("4 6 4 4");
+        Assert.EndsWith("TIMER1 19:29  TIMER2 19:29", Comenzi("wait 30"));
+    }
+
+    [Fact]
+    public void AClockRunOutLoadsTheOtherSidesWin()
+    {
+        Meci();
+        Assert.Equal("scene 3", Comenzi("wait 1200"));
+        Exemplu.Porneste();
+        Meci("4 1 4 3");
+        Assert.Equal("scene 2", Comenzi("wait 1200"));
+    }
 }
 
 public class MutariTests : Joc
