@@ -27,7 +27,7 @@ public static class Exemplu
 
     public static void Porneste()
     {
-        Player.Start(Prefaburi,
+        Player.Start(FacePrefaburi,
             () => { Buton(Obiect<start>().StartGame); Buton(Obiect<exitgame>().quitgame); },
             Meci,
             () => { Buton(Obiect<REVANSA>().Revansa); Buton(Obiect<menu>().meniu); },
@@ -91,7 +91,7 @@ public static class Exemplu
 
     // Assets, made before any scene: the pieces in the order tabla.Start spawns them, and the
     // highlight, a blank placeholder.
-    static void Prefaburi()
+    static void FacePrefaburi()
     {
         prefaburi = new List<GameObject>
         {

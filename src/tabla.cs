@@ -250,7 +250,7 @@ public class tabla : MonoBehaviour
     /// <summary>
     /// Executes the chosen move if MiscariPermise allows it. It captures, updates castling flags,
     /// handles castling rook moves and promotion, flips jucator, then recomputes check and tests
-    /// for a draw. A click on a disallowed square clears the selection without moving.
+    /// for a mate and a draw. A click on a disallowed square clears the selection without moving.
     /// </summary>
     public void MutaPiesa(int x, int y)
     {
