@@ -26,16 +26,18 @@ public class TablaHighlight : MonoBehaviour
             {
                 if(miscari[i,j])
                 {
+                    Vector3 centru = tabla.Instance.PrimescCentru(i,j);
+
                     GameObject go = highlighturi.Find(h => !h.activeSelf);
 
                     if(go == null)
                     {
-                        go = Instantiate(prefabHighlight, tabla.Instance.PrimescCentru(i,j), prefabHighlight.transform.rotation) as GameObject;
+                        go = Instantiate(prefabHighlight, centru, prefabHighlight.transform.rotation) as GameObject;
 
                         highlighturi.Add(go);
                     }
 
-                    go.transform.position = tabla.Instance.PrimescCentru(i,j);
+                    go.transform.position = centru;
 
                     go.SetActive(true);
                 }

@@ -23,7 +23,6 @@ namespace UnityEngine
         {
             buildOrder = scenes;
             scene = null;
-            destroying.Clear();
             loading = null;
             assets();
             Running = true;
@@ -38,7 +37,7 @@ namespace UnityEngine
             Input.buttonDown = mouseDown;
             StartBehaviours();
             if (button != null) Run(button);
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
                 Run(b.update);
             Input.buttonDown = false;
             foreach (Object o in destroying)
@@ -68,23 +67,13 @@ namespace UnityEngine
         // Start runs once, before the first Update: for a scene's objects, as it is loaded.
         static void StartBehaviours()
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (b.started) continue;
                 b.started = true;
                 b.update = Method(b, "Update");
                 Run(Method(b, "Start"));
             }
-        }
-
-        static List<MonoBehaviour> Behaviours()
-        {
-            List<MonoBehaviour> list = new List<MonoBehaviour>();
-            foreach (GameObject g in scene.ToArray())
-                if (g.activeSelf)
-                    foreach (Component c in g.components)
-                        if (c is MonoBehaviour b) list.Add(b);
-            return list;
         }
 
         static Action Method(MonoBehaviour b, string name)
