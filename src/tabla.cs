@@ -198,24 +198,25 @@ public class tabla : MonoBehaviour
 
         // Castling toward +x for white. It needs the king and that rook flag unmoved, and three
         // empty squares. piesele[x+3,y] requires x+3 <= 7, so the king must be on a column where
-        // that index exists.
-        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==true && RegeAlb==true && piesele[x+2,y]==null && piesele[x+1,y]==null && piesele[x+3,y]==null && Tura1Alb==true)
+        // that index exists. Each side also needs the king out of check (P null) and the two
+        // squares it crosses and lands on unattacked in pozitiisah, as the last pozitieSah left it.
+        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==true && RegeAlb==true && piesele[x+2,y]==null && piesele[x+1,y]==null && piesele[x+3,y]==null && Tura1Alb==true && P==null && pozitiisah[x+1,y]==false && pozitiisah[x+2,y]==false)
         {
             MiscariPermise[x+2,y]=true;
         }
 
         // Castling toward -x checks only two empty squares.
-        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==true && RegeAlb==true && piesele[x-2,y]==null && piesele[x-1,y]==null && Tura2Alb==true)
+        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==true && RegeAlb==true && piesele[x-2,y]==null && piesele[x-1,y]==null && Tura2Alb==true && P==null && pozitiisah[x-1,y]==false && pozitiisah[x-2,y]==false)
         {
             MiscariPermise[x-2,y]=true;
         }
 
-        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==false && RegeNegru==true && piesele[x+2,y]==null && piesele[x+1,y]==null && piesele[x+3,y]==null && Tura1Negru==true)
+        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==false && RegeNegru==true && piesele[x+2,y]==null && piesele[x+1,y]==null && piesele[x+3,y]==null && Tura1Negru==true && P==null && pozitiisah[x+1,y]==false && pozitiisah[x+2,y]==false)
         {
             MiscariPermise[x+2,y]=true;
         }
 
-        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==false && RegeNegru==true && piesele[x-2,y]==null && piesele[x-1,y]==null && Tura2Negru==true)
+        if(PiesaSelectata.GetType()==typeof(Rege) && PiesaSelectata.esteAlb==false && RegeNegru==true && piesele[x-2,y]==null && piesele[x-1,y]==null && Tura2Negru==true && P==null && pozitiisah[x-1,y]==false && pozitiisah[x-2,y]==false)
         {
             MiscariPermise[x-2,y]=true;
         }
@@ -289,10 +290,12 @@ public class tabla : MonoBehaviour
             PiesaSelectata.pozitie(x,y);
             piesele[x,y]=PiesaSelectata;
 
+            // piesap07 goes back only onto an empty 0,7 and only while it still stands there: a
+            // piece since taken or moved away would overwrite that square or stand in two.
             if(calprost!=null)
             {
                
-               if(calprost.transform.position.x!=1.5f && calprost.transform.position.z!=7.5f)
+               if(calprost.transform.position.x!=1.5f && calprost.transform.position.z!=7.5f && piesele[0,7]==null && piesap07!=null && piesap07.CurentX==0 && piesap07.CurentY==7)
                {
                    piesele[0,7]=null;
                    piesele[0,7]=piesap07;
@@ -911,7 +914,26 @@ public class tabla : MonoBehaviour
 
         }
 
-
+        // pozitiisah leaves out the squares of enemy pieces, so each enemy neighbour is tried with
+        // the king on it: one that another enemy piece defends is marked too.
+        piese rege=piesele[x,y];
+        piesele[x,y]=null;
+        for(int i=x-1;i<=x+1;i++)
+        {
+            for(int j=y-1;j<=y+1;j++)
+            {
+                if(i>-1 && i<8 && j>-1 && j<8 && piesele[i,j]!=null && piesele[i,j].esteAlb!=jucator)
+                {
+                    piese p1=piesele[i,j];
+                    piesele[i,j]=jucator==true ? REGEALB : REGENEGRU;
+                    pozitieSah();
+                    matricepat[i,j]=pozitiisah[i,j];
+                    piesele[i,j]=p1;
+                }
+            }
+        }
+        piesele[x,y]=rege;
+        pozitieSah();
 
     }
 
@@ -936,7 +958,7 @@ public class tabla : MonoBehaviour
                     {
                         nr++;
                     }
-                    else if(piesele[i,j].esteAlb==true)
+                    else if(piesele[i,j].esteAlb==true && piesele[i,j].GetType()==typeof(Pion))
                     {
                     // White pawns on the last rank (j == 7) are skipped, which also keeps j+1
                     // inside the board.
@@ -967,7 +989,7 @@ public class tabla : MonoBehaviour
 
 
                     }
-                    else if(j>0)
+                    else if(j>0 && piesele[i,j].GetType()==typeof(Pion))
                     {
                     if(i<7 && i>0)
                     {
@@ -1095,8 +1117,8 @@ public class tabla : MonoBehaviour
 
     /// <summary>
     /// Narrows MiscariPermise for p while the side to move is in check (P is the checking piece). A
-    /// non-king target stays allowed only if P no longer attacks the king with p placed there, or
-    /// if the target is P itself (capture). King moves are tested square by square, with the real
+    /// non-king target stays allowed only if no enemy piece attacks the king with p placed there,
+    /// P's own square (a capture) included. King moves are tested square by square, with the real
     /// board restored after each trial.
     /// </summary>
     public void dacaesahpotmutaasta(piese p)
@@ -1104,7 +1126,7 @@ public class tabla : MonoBehaviour
         
         bool[,] r=new bool[8,8];
 
-        // The king's trials below rerun pozitieSah, which changes P: the checker is kept here and
+        // The trials below rerun pozitieSah, which changes P: the checker is kept here and
         // put back at the end.
         piese sahul=P;
         P.MutarePosibila();
@@ -1125,26 +1147,18 @@ public class tabla : MonoBehaviour
                                     {
                                         piese p1 = piesele[i, j];
 
-                                        // Landing on P's square counts as capturing the checker,
-                                        // so that move is kept.
-                                        if (piesele[i, j] != P)
-                                        {
-                                            piesele[i, j] = p;
+                                        // The move is tried on the board, a capture of the checker
+                                        // too, and pozitieSah then asks every enemy piece, not
+                                        // only P, whether the king is still attacked.
+                                        piesele[i, j] = p;
+                                        pozitieSah();
 
-                                            // Only P is re-checked, not every enemy piece, so a
-                                            // second attacker is not considered here.
-                                            if (P.MutarePosibila()[(int)REGEALB.transform.position.x - (int)0.5f, (int)REGEALB.transform.position.z - (int)0.5f])
-                                            {
-                                                MiscariPermise[i, j] = false;
-                                            }
-                                        }
-                                        else
+                                        if (pozitiisah[(int)REGEALB.transform.position.x - (int)0.5f, (int)REGEALB.transform.position.z - (int)0.5f])
                                         {
-                                            MiscariPermise[i, j] = true;
+                                            MiscariPermise[i, j] = false;
                                         }
-                                        // The target square is restored after every trial,
-                                        // whichever branch ran, so later iterations see the real
-                                        // board.
+                                        // The target square is restored after every trial, so
+                                        // later iterations see the real board.
                                         piesele[i, j] = p1;
                                     }
 
@@ -1152,14 +1166,12 @@ public class tabla : MonoBehaviour
                                     {
                                         piese p1 = piesele[i, j];
 
-                                        if (piesele[i, j] != P)
-                                        {
-                                            piesele[i, j] = p;
+                                        piesele[i, j] = p;
+                                        pozitieSah();
 
-                                            if (P.MutarePosibila()[(int)REGENEGRU.transform.position.x - (int)0.5f, (int)REGENEGRU.transform.position.z - (int)0.5f])
-                                            {
-                                                MiscariPermise[i, j] = false;
-                                            }
+                                        if (pozitiisah[(int)REGENEGRU.transform.position.x - (int)0.5f, (int)REGENEGRU.transform.position.z - (int)0.5f])
+                                        {
+                                            MiscariPermise[i, j] = false;
                                         }
                                         piesele[i, j] = p1;
                                     }
@@ -1192,7 +1204,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y])
                             {
                               MiscariPermise[x+1,y]=false;  
                             }
@@ -1221,7 +1233,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y+1])
                             {
                               MiscariPermise[x+1,y+1]=false;  
                             }
@@ -1249,7 +1261,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y-1])
                             {
                               MiscariPermise[x+1,y-1]=false;  
                             }
@@ -1277,7 +1289,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x,y-1])
                             {
                               MiscariPermise[x,y-1]=false;  
                             }
@@ -1306,7 +1318,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x,y+1])
                             {
                               MiscariPermise[x,y+1]=false;  
                             }
@@ -1333,8 +1345,6 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            // On this side of the king the trial is judged by the attacked-square
-                            // map instead of by P.
                             if(pozitiisah[x-1, y])
                             {
                                 MiscariPermise[x-1,y]=false;
@@ -1430,7 +1440,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y])
                             {
                               MiscariPermise[x+1,y]=false;  
                             }
@@ -1459,7 +1469,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y+1])
                             {
                               MiscariPermise[x+1,y+1]=false;  
                             }
@@ -1487,7 +1497,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x+1,y-1])
                             {
                               MiscariPermise[x+1,y-1]=false;  
                             }
@@ -1515,7 +1525,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x,y-1])
                             {
                               MiscariPermise[x,y-1]=false;  
                             }
@@ -1544,7 +1554,7 @@ public class tabla : MonoBehaviour
 
                             pozitieSah();
 
-                            if(P!=null)
+                            if(pozitiisah[x,y+1])
                             {
                               MiscariPermise[x,y+1]=false;  
                             }

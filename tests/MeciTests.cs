@@ -106,6 +106,13 @@ public class MutariTests : Joc
     }
 
     [Fact]
+    public void APieceThatTakesTheBlackCornerKeepsItWhenTheKnightBesideItMoves()
+    {
+        Meci("6 1 6 2; 1 6 1 4; 5 0 6 1; 7 6 7 5; 6 1 0 7; 1 7 2 5");
+        Assert.Equal("1,6 2,5", Miscari(0, 7));
+    }
+
+    [Fact]
     public void EachPieceMovesByItsRules()
     {
         Meci("4 1 4 3; 1 6 1 4; 7 1 7 3; 6 7 5 5; 3 1 3 3");
@@ -128,6 +135,16 @@ public class MutariTests : Joc
         Assert.Equal("0 . K R . Q B N R", Linie(stare, "0 "));
         Assert.Equal("4,7 5,7", Miscari(3, 7));
         Assert.Equal("7 r n b . r k . .", Linie(Muta("3 7 5 7"), "7 "));
+    }
+
+    [Fact]
+    public void AKingInCheckOrCrossingAnAttackedSquareDoesNotCastle()
+    {
+        Meci("1 1 1 2; 6 6 6 5; 2 0 0 2; 5 7 7 5; 1 0 2 2; 0 6 0 5; 3 1 3 3; 0 5 0 4");
+        Assert.Equal("", Miscari(3, 0));
+        Exemplu.Porneste();
+        Meci("1 1 1 2; 0 6 0 5; 2 0 0 2; 0 5 0 4; 1 0 2 2; 3 6 3 5; 4 1 4 3; 2 7 6 3");
+        Assert.Equal("2,0", Miscari(3, 0));
     }
 
     [Fact]
@@ -161,14 +178,14 @@ public class RemizaTests : Joc
             Object.Destroy(go);
         t.pieseActive.Clear();
         t.piesele = new piese[8, 8];
-        t.SpawneazaPiese(10, 0, 6, t.orientareAlb);
-        t.SpawneazaPiese(11, 7, 0, t.orientareNegru);
-        t.REGEALB = t.piesele[0, 6];
-        t.REGENEGRU = t.piesele[7, 0];
+        t.SpawneazaPiese(10, 2, 3, t.orientareAlb);
+        t.SpawneazaPiese(11, 5, 4, t.orientareNegru);
+        t.REGEALB = t.piesele[2, 3];
+        t.REGENEGRU = t.piesele[5, 4];
         t.RegeAlb = t.RegeNegru = false;
         t.pozitieSah();
 
-        Assert.Equal("scene 4", Muta("0 6 0 7"));
+        Assert.Equal("scene 4", Muta("2 3 2 4"));
     }
 }
 
@@ -179,6 +196,18 @@ public class SahTests : Joc
     {
         Meci("3 1 3 3; 2 6 2 4; 3 3 2 4; 7 6 7 5; 2 4 2 5; 3 6 2 5; 4 0 3 1; 4 7 3 6");
         Assert.Equal("3,2 3,3 3,4 3,5 3,6", Miscari(3, 1));
+        Muta("0 1 0 2; 6 7 5 5; 0 2 0 3; 5 5 6 3; 7 1 7 2; 6 3 4 2");
+        Assert.Equal("", Miscari(3, 1));
+    }
+
+    [Fact]
+    public void AKingTakesOnlyANeighbourThatNoEnemyPieceDefends()
+    {
+        Meci("7 1 7 2; 6 7 5 5; 7 2 7 3; 5 5 4 3; 6 1 6 2; 6 6 6 5; 0 1 0 2; 5 7 7 5; 0 2 0 3; 4 3 3 1");
+        Assert.Equal("", Miscari(3, 0));
+        Exemplu.Porneste();
+        Meci("7 1 7 2; 6 7 5 5; 7 2 7 3; 5 5 4 3; 7 3 7 4; 4 3 3 1; 2 1 2 3; 3 6 3 5; 6 1 6 2; 4 7 0 3");
+        Assert.Equal("3,1", Miscari(3, 0));
     }
 
     [Fact]
