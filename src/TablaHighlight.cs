@@ -32,7 +32,7 @@ public class TablaHighlight : MonoBehaviour
 
                     if(go == null)
                     {
-                        go = Instantiate(prefabHighlight, centru, prefabHighlight.transform.rotation) as GameObject;
+                        go = Instantiate(prefabHighlight, centru, prefabHighlight.transform.rotation);
 
                         highlighturi.Add(go);
                     }

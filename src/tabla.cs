@@ -222,19 +222,17 @@ public class tabla : MonoBehaviour
         }
 
 
-        piese p=PiesaSelectata;
-
         // P is the checker left over from the last pozitieSah call. Null means the side to move is
         // not in check.
         if (P==null)
         {
-        generareDupa(p);
+        generareDupa(PiesaSelectata);
         }
 
 
         else
         {
-        dacaesahpotmutaasta(p);
+        dacaesahpotmutaasta(PiesaSelectata);
         }
 
        
@@ -565,7 +563,7 @@ public class tabla : MonoBehaviour
     /// </summary>
     public void SpawneazaPiese(int index, int x, int y,Quaternion orientarea)
     {
-        GameObject go= Instantiate(piesesah[index],PrimescCentru(x,y),orientarea) as GameObject;
+        GameObject go= Instantiate(piesesah[index],PrimescCentru(x,y),orientarea);
 
         go.transform.SetParent(transform);
 
@@ -1043,15 +1041,14 @@ public class tabla : MonoBehaviour
 
         
 
-        // Casting 0.5f to int gives 0, so this is just the truncated world position. A piece at
-        // x=3.5 gives column 3.
-        int x=(int)p.transform.position.x-(int)0.5f;
-        int y=(int)p.transform.position.z-(int)0.5f;
+        // The truncated world position is the square: a piece at x=3.5 stands on column 3.
+        int x=(int)p.transform.position.x;
+        int y=(int)p.transform.position.z;
 
         r=p.MutarePosibila();
                         // p's square is emptied first, so pieces behind it count as attackers
                         // during the trials (a pinned piece).
-                        piesele[(int)p.transform.position.x-(int)0.5f,(int)p.transform.position.z-(int)0.5f]=null;
+                        piesele[x,y]=null;
                         if(p.GetType()!=typeof(Rege))
                         {
                             for(int i=0;i<8;i++)
@@ -1066,7 +1063,7 @@ public class tabla : MonoBehaviour
                                         piesele[i,j]=p;
                                         pozitieSah();
 
-                                        if(pozitiisah[(int)REGEALB.transform.position.x-(int)0.5f,(int)REGEALB.transform.position.z-(int)0.5f])
+                                        if(pozitiisah[(int)REGEALB.transform.position.x,(int)REGEALB.transform.position.z])
                                         {
                                             MiscariPermise[i,j]=false;
                                         }
@@ -1079,7 +1076,7 @@ public class tabla : MonoBehaviour
                                         piese p1=piesele[i,j];
                                         piesele[i,j]=p;
                                         pozitieSah();
-                                        if(pozitiisah[(int)REGENEGRU.transform.position.x-(int)0.5f,(int)REGENEGRU.transform.position.z-(int)0.5f])
+                                        if(pozitiisah[(int)REGENEGRU.transform.position.x,(int)REGENEGRU.transform.position.z])
                                         {
                                             MiscariPermise[i,j]=false;
                                         }
@@ -1130,11 +1127,11 @@ public class tabla : MonoBehaviour
         // put back at the end.
         piese sahul=P;
         P.MutarePosibila();
-        int x=(int)p.transform.position.x-(int)0.5f;
-        int y=(int)p.transform.position.z-(int)0.5f;
+        int x=(int)p.transform.position.x;
+        int y=(int)p.transform.position.z;
 
         r=p.MutarePosibila();
-        piesele[(int)p.transform.position.x-(int)0.5f,(int)p.transform.position.z-(int)0.5f]=null;
+        piesele[x,y]=null;
                     if(p.GetType()!=typeof(Rege))
                         {
 
@@ -1153,7 +1150,7 @@ public class tabla : MonoBehaviour
                                         piesele[i, j] = p;
                                         pozitieSah();
 
-                                        if (pozitiisah[(int)REGEALB.transform.position.x - (int)0.5f, (int)REGEALB.transform.position.z - (int)0.5f])
+                                        if (pozitiisah[(int)REGEALB.transform.position.x, (int)REGEALB.transform.position.z])
                                         {
                                             MiscariPermise[i, j] = false;
                                         }
@@ -1169,7 +1166,7 @@ public class tabla : MonoBehaviour
                                         piesele[i, j] = p;
                                         pozitieSah();
 
-                                        if (pozitiisah[(int)REGENEGRU.transform.position.x - (int)0.5f, (int)REGENEGRU.transform.position.z - (int)0.5f])
+                                        if (pozitiisah[(int)REGENEGRU.transform.position.x, (int)REGENEGRU.transform.position.z])
                                         {
                                             MiscariPermise[i, j] = false;
                                         }
@@ -1715,10 +1712,10 @@ public class tabla : MonoBehaviour
 
         if(jucator==true)
         {
-            pat((int)REGEALB.transform.position.x-(int)0.5f,(int)REGEALB.transform.position.z-(int)0.5f);
+            pat((int)REGEALB.transform.position.x,(int)REGEALB.transform.position.z);
 
-            int x=(int)REGEALB.transform.position.x-(int)0.5f;
-            int y=(int)REGEALB.transform.position.z-(int)0.5f;
+            int x=(int)REGEALB.transform.position.x;
+            int y=(int)REGEALB.transform.position.z;
 
             if(x+1<8)
             {

@@ -30,9 +30,9 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Player.destroying.Add(obj);
 
         // Clones a game object, each component with a copy of its fields, placed there.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject prefab = (GameObject)original;
+            GameObject prefab = original as GameObject;
             GameObject clone = new GameObject { layer = prefab.layer };
             clone.SetActive(prefab.activeSelf);
             clone.transform.position = position;
@@ -44,7 +44,7 @@ namespace UnityEngine
                 copy.gameObject = clone;
                 clone.components.Add(copy);
             }
-            return clone;
+            return (T)(Object)clone;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component
