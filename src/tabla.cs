@@ -520,7 +520,7 @@ public class tabla : MonoBehaviour
         pozitieSah();
 
         // In check with no move that ends it: the side to move is mated.
-        if(P!=null && estesahmat()==false)
+        if(P!=null && maiexistamutari()==false)
         {
             EndGame();
             return;
@@ -653,7 +653,7 @@ public class tabla : MonoBehaviour
         // null after a call means the mover is in check in it.
         P=null;
         pozitiisah=new bool[8,8];
-        bool gg=false;
+        bool gasit=false;
 
         for(i=0;i<8;i++)
         {
@@ -679,18 +679,18 @@ public class tabla : MonoBehaviour
                                     {
                                          // The king's world centre minus 0.5 gives its board
                                          // index. For example, x=3.5, z=0.5 gives [3,0].
-                                         if(PozitieSah[(int)(REGEALB.transform.position.x-0.5f),(int)(REGEALB.transform.position.z-0.5f)] && gg==false)
+                                         if(PozitieSah[(int)(REGEALB.transform.position.x-0.5f),(int)(REGEALB.transform.position.z-0.5f)] && gasit==false)
                                         {
                                             P=piesele[i,j];
-                                            gg=true;
+                                            gasit=true;
                                         }
                                     }
                                     else
                                     {
-                                         if(PozitieSah[(int)(REGENEGRU.transform.position.x-0.5f),(int)(REGENEGRU.transform.position.z-0.5f)]&& gg==false)
+                                         if(PozitieSah[(int)(REGENEGRU.transform.position.x-0.5f),(int)(REGENEGRU.transform.position.z-0.5f)]&& gasit==false)
                                         {
                                             P=piesele[i,j];
-                                            gg=true;
+                                            gasit=true;
                                         }
                                     }
                                     
@@ -709,35 +709,35 @@ public class tabla : MonoBehaviour
                         if(i==0)
                         {
                             pozitiisah[i+1,j+1]=true;
-                            if(piesele[i+1,j+1]==REGENEGRU && gg==false)
+                            if(piesele[i+1,j+1]==REGENEGRU && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
 
                         }
                         else if(i==7)
                         {
                             pozitiisah[i-1,j+1]=true;
-                        if(piesele[i-1,j+1]==REGENEGRU && gg==false)
+                        if(piesele[i-1,j+1]==REGENEGRU && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                         }
                         else
                         {
                             pozitiisah[i+1,j+1]=true;
-                        if(piesele[i+1,j+1]==REGENEGRU&& gg==false)
+                        if(piesele[i+1,j+1]==REGENEGRU&& gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                             pozitiisah[i-1,j+1]=true;
-                            if (piesele[i - 1, j + 1] == REGENEGRU && gg==false)
+                            if (piesele[i - 1, j + 1] == REGENEGRU && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                             
                         }
@@ -747,34 +747,34 @@ public class tabla : MonoBehaviour
                         if(i==0)
                         {
                             pozitiisah[i+1,j-1]=true;
-                            if (piesele[i + 1, j - 1] == REGEALB && gg==false)
+                            if (piesele[i + 1, j - 1] == REGEALB && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                         }
                         else if(i==7)
                         {
                             pozitiisah[i-1,j-1]=true;
-                            if (piesele[i - 1, j - 1] == REGEALB && gg==false)
+                            if (piesele[i - 1, j - 1] == REGEALB && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                         }
                         else 
                         {
                             pozitiisah[i+1,j-1]=true;
-                            if (piesele[i + 1, j - 1] == REGEALB && gg==false)
+                            if (piesele[i + 1, j - 1] == REGEALB && gasit==false)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                             pozitiisah[i-1,j-1]=true;
                              if (piesele[i - 1, j - 1] == REGEALB)
                             {
                                 P=piesele[i,j];
-                                    gg=true;
+                                    gasit=true;
                             }
                         }
                     }
@@ -1660,11 +1660,9 @@ public class tabla : MonoBehaviour
     /// Reports whether any piece of the side to move keeps a legal move under the check filter.
     /// This overwrites MiscariPermise and clears pozitiisah as side effects.
     /// </summary>
-    public bool estesahmat()
+    public bool maiexistamutari()
     {
-        bool va;
-
-        va=false;
+        bool existamutare=false;
 
         for(int i=0;i<8;i++)
         {
@@ -1682,7 +1680,7 @@ public class tabla : MonoBehaviour
                         {
                             if(MiscariPermise[k,l]==true)
                             {
-                                va=true;
+                                existamutare=true;
                             }
                         }
                     }
@@ -1698,17 +1696,17 @@ public class tabla : MonoBehaviour
         }
 
         
-         return va;
+         return existamutare;
     }
 
     /// <summary>
     /// Only the white side is checked. If all 8 neighbours of the white king are blocked and
     /// maiexistapiese is false, the game is a draw. A king on an edge has fewer than 8 neighbours,
-    /// so z can never reach 8 there.
+    /// so blocate can never reach 8 there.
     /// </summary>
     public void estepat()
     {
-        int z=0;
+        int blocate=0;
 
         if(jucator==true)
         {
@@ -1721,7 +1719,7 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x+1,y])
                 {
-                    z++;
+                    blocate++;
                 }
 
             }
@@ -1729,7 +1727,7 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x+1,y+1])
                 {
-                    z++;
+                    blocate++;
                 }
 
             }
@@ -1737,7 +1735,7 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x+1,y-1])
                 {
-                z++;    
+                blocate++;    
                 }
 
 
@@ -1746,7 +1744,7 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x-1,y])
                 {
-                    z++;
+                    blocate++;
                 }
 
 
@@ -1755,7 +1753,7 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x-1,y+1])
                 {
-                    z++;
+                    blocate++;
                 }
 
 
@@ -1764,27 +1762,27 @@ public class tabla : MonoBehaviour
             {
                 if(matricepat[x-1,y-1])
                 {
-                    z++;
+                    blocate++;
                 }
             }
             if(y-1>-1)
             {
                 if(matricepat[x,y-1])
                 {
-                z++;    
+                blocate++;    
                 }
             }
             if(y+1<8)
             {
                 if(matricepat[x,y+1])
                 {
-                z++;    
+                blocate++;    
                 }
             }
 
-            // z==8 requires all eight neighbours to exist and be blocked, so the king must be off
-            // every edge.
-            if(z==8 && maiexistapiese()==false)
+            // blocate==8 requires all eight neighbours to exist and be blocked, so the king must be
+            // off every edge.
+            if(blocate==8 && maiexistapiese()==false)
             {
                  Remiza();
             }
