@@ -82,12 +82,12 @@ public class tabla : MonoBehaviour
     {
 
         poz1.x=4;
-        poz1.y=10.500000f;
-        poz1.z=-9.500000f;
+        poz1.y=10.5f;
+        poz1.z=-9.5f;
 
         poz2.x=4;
-        poz2.y=10.500000f;
-        poz2.z=17.500000f;
+        poz2.y=10.5f;
+        poz2.z=17.5f;
 
         // Stored camera poses for the two sides. Both sit at x=4 over the board, tilted 40
         // degrees. The second is turned 180 degrees to face from the far end.
@@ -679,7 +679,7 @@ public class tabla : MonoBehaviour
                                     {
                                          // The king's world centre minus 0.5 gives its board
                                          // index. For example, x=3.5, z=0.5 gives [3,0].
-                                         if(PozitieSah[(int)(REGEALB.transform.position.x-0.5f),(int)(REGEALB.transform.position.z-0.5f)] && gasit==false)
+                                         if(PozitieSah[(int)(REGEALB.transform.position.x-TILE_OFFSET),(int)(REGEALB.transform.position.z-TILE_OFFSET)] && gasit==false)
                                         {
                                             P=piesele[i,j];
                                             gasit=true;
@@ -687,7 +687,7 @@ public class tabla : MonoBehaviour
                                     }
                                     else
                                     {
-                                         if(PozitieSah[(int)(REGENEGRU.transform.position.x-0.5f),(int)(REGENEGRU.transform.position.z-0.5f)]&& gasit==false)
+                                         if(PozitieSah[(int)(REGENEGRU.transform.position.x-TILE_OFFSET),(int)(REGENEGRU.transform.position.z-TILE_OFFSET)]&& gasit==false)
                                         {
                                             P=piesele[i,j];
                                             gasit=true;
